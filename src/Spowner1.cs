@@ -1,0 +1,46 @@
+using UnityEngine;
+using System;
+
+public class Spowner1 : MonoBehaviour {
+	
+	public GameObject[] ballPrefab;
+	
+	/// <summary>
+	/// check is static, shared by all Spowner1 instances. It blocks a new drop until Drob runs 2.5
+	/// seconds later.
+	/// </summary>
+	public static bool check;
+	
+	public static bool spown;
+
+	public virtual void Start () {
+		check = true;
+	}
+	public virtual void Update () {
+		System.Boolean flag;
+		flag = true;
+		// spown is only cleared when a drop happens. A request made while check is false stays
+		// pending and fires once the gate reopens.
+		if ((spown == flag) && (check == flag)) {
+			DropBall(1);
+			check = false;
+			spown = false;
+		}
+	}
+	public virtual void DropBall (int count) {
+		System.Int32 index = 0;
+		while (index < count) {
+			GameObject prefab;
+			// The index is 0 to 2, so ballPrefab needs at least three entries.
+			prefab = ballPrefab[UnityEngine.Random.Range(0, 3)];
+			GameObject ball;
+			ball = ((GameObject) UnityEngine.Object.Instantiate(prefab, transform.position, transform.rotation));
+			// Each dropped ball schedules its own reopening of the gate.
+			Invoke("Drob", 2.5f);
+			++index;
+		}
+	}
+	public virtual void Drob () {
+		check = true;
+	}
+}
