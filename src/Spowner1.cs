@@ -1,13 +1,13 @@
 using UnityEngine;
 using System;
 
-public class Spowner1 : MonoBehaviour {
+public class Spowner<T> : MonoBehaviour {
 	
 	public GameObject[] ballPrefab;
 	
 	/// <summary>
-	/// check is static, shared by all Spowner1 instances. It blocks a new drop until Drob runs 2.5
-	/// seconds later.
+	/// check is static, shared by all instances of one spawner class T, as spown is: each SpownerN
+	/// has its own. It blocks a new drop until Drob runs 2.5 seconds later.
 	/// </summary>
 	public static bool check;
 	
@@ -44,3 +44,5 @@ public class Spowner1 : MonoBehaviour {
 		check = true;
 	}
 }
+
+public class Spowner1 : Spowner<Spowner1> { }

@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public class Spowner10 : Spowner<Spowner10> { }

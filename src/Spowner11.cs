@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public class Spowner11 : Spowner<Spowner11> { }

@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public class Spowner12 : Spowner<Spowner12> { }

@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public class Spowner13 : Spowner<Spowner13> { }

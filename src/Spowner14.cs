@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public class Spowner14 : Spowner<Spowner14> { }

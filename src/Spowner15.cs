@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public class Spowner15 : Spowner<Spowner15> { }

@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public class Spowner16 : Spowner<Spowner16> { }

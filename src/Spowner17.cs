@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public class Spowner17 : Spowner<Spowner17> { }

@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public class Spowner18 : Spowner<Spowner18> { }

@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public class Spowner19 : Spowner<Spowner19> { }

@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public class Spowner2 : Spowner<Spowner2> { }

@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public class Spowner20 : Spowner<Spowner20> { }

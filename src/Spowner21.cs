@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public class Spowner21 : Spowner<Spowner21> { }

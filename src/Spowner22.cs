@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public class Spowner22 : Spowner<Spowner22> { }

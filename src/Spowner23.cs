@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public class Spowner23 : Spowner<Spowner23> { }

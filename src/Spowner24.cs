@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public class Spowner24 : Spowner<Spowner24> { }

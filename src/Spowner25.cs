@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public class Spowner25 : Spowner<Spowner25> { }

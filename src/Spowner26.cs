@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public class Spowner26 : Spowner<Spowner26> { }

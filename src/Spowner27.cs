@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public class Spowner27 : Spowner<Spowner27> { }

@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public class Spowner3 : Spowner<Spowner3> { }

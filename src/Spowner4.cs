@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public class Spowner4 : Spowner<Spowner4> { }

@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public class Spowner5 : Spowner<Spowner5> { }

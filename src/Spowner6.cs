@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public class Spowner6 : Spowner<Spowner6> { }

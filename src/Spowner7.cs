@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public class Spowner7 : Spowner<Spowner7> { }

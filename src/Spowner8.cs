@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public class Spowner8 : Spowner<Spowner8> { }

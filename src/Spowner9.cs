@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public class Spowner9 : Spowner<Spowner9> { }
