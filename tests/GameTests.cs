@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -17,7 +16,6 @@ public class GameTests {
 		// The game's statics outlive a scene, as in Unity: each test starts as a new program would.
 		Shot.currentScore = 0;
 		GameSystem.check = true;
-		for (int n = 1; n <= 27; n++) Spawner(n).GetField("spown", BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy).SetValue(null, false);
 		Program.Register();
 	}
 
@@ -67,24 +65,18 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void WavesDropFromSpawners1To9At59OneWaveAWindowAndFromEverySpawnerAt29 () {
+	public void WavesDropFromTheirSpawnersOneAWindowEachSpawnerBehindItsGate () {
 		Play();
 		Until(() => Label("Timer") == "59");
 		AssertWave(1, 4, 9);
+		// Asked again while its gate is shut, a spawner drops when the gate reopens 2.5 s later.
+		Spowner1.spown = true;
+		Assert.Empty(Dropped(() => Engine.Wait(2.5f)));
+		AssertWave(1);
 		Until(() => Label("Timer") == "56");
 		Assert.Equal(3, Dropped(() => Engine.Wait(2.9f)).Count);
 		Until(() => Label("Timer") == "29");
 		AssertWave(Enumerable.Range(1, 27).ToArray());
-	}
-
-	[Fact]
-	public void ASpawnerAskedWhileItsGateIsShutDropsWhenItReopens2Point5SecondsLater () {
-		Play();
-		Until(() => Label("Timer") == "59");
-		AssertWave(1, 4, 9);
-		Spowner1.spown = true;
-		Assert.Empty(Dropped(() => Engine.Wait(2.5f)));
-		AssertWave(1);
 	}
 
 	[Fact]
@@ -167,9 +159,6 @@ public class GameTests {
 		Assert.NotNull(Find("Start"));
 	}
 
-	private static Type Spawner (int n) {
-		return typeof(GameSystem).Assembly.GetType("Spowner" + n);
-	}
 	private static GameObject Find (string name) {
 		return Engine.objects.Find(o => o.name == name);
 	}
