@@ -13,7 +13,6 @@ namespace UnityEngine {
 	public static class Engine {
 		public static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		public static readonly List<GameObject> objects = new List<GameObject>();
-		public static Action<string> output = Console.WriteLine;
 		public static readonly CultureInfo culture = CultureInfo.InvariantCulture;
 		/// <summary>
 		/// The game clock in milliseconds, which each frame advances by a fixed step.
@@ -101,7 +100,7 @@ namespace UnityEngine {
 			if (method != null) method.Invoke(component, BindingFlags.DoNotWrapExceptions, null, null, null);
 		}
 		internal static void Log (string text) {
-			output(string.Format(culture, "[{0,6:F2}] {1}", ms / 1000.0, text));
+			Console.WriteLine(string.Format(culture, "[{0,6:F2}] {1}", ms / 1000.0, text));
 		}
 	}
 
