@@ -77,7 +77,7 @@ public static class Program {
 			bomb.transform.position = new Vector3(6 * i - 3, -3.5f, -1);
 			bomb.transform.parent = game.bakudan.transform;
 		}
-		new GameObject("HitEffect").AddComponent<ClickPositionCreatePrefabScript>().Prefab = Prefab("HitEffect");
+		new GameObject("ClickEffect").AddComponent<ClickPositionCreatePrefabScript>().Prefab = Prefab("HitEffect");
 		GameObject[] animals = { Animal("Rabbit"), Animal("Bear"), Animal("Pig") };
 		// Nine spawners in each of the three bands that DestroyObject reads.
 		Vector3[] bands = { new Vector3(-4, 0, 0), new Vector3(-4, 2, 0), new Vector3(-4, -2, -2) };
