@@ -190,8 +190,9 @@ namespace UnityEngine {
 				float half = Vector3.Dot(offset, ray.direction);
 				float square = half * half - Vector3.Dot(offset, offset) + collider.radius * collider.radius;
 				if (square < 0) continue;
-				float distance = -half - (float) Math.Sqrt(square);
-				if (distance < 0) distance = -half + (float) Math.Sqrt(square);
+				float root = (float) Math.Sqrt(square);
+				float distance = -half - root;
+				if (distance < 0) distance = -half + root;
 				if (distance < 0 || distance > nearest) continue;
 				nearest = distance;
 				hitInfo.transform = gameObject.transform;
