@@ -102,8 +102,6 @@ public class GameSystem : MonoBehaviour {
 	public int count;
 
 	public virtual void Update () {
-		System.Boolean flag;
-		flag = true;
 		// Bombs are hidden while count is 46 to 60 and shown for 1 to 45. At 0 and -1 neither rule
 		// applies, so the last state stays.
 		if ((count <= 60) && (45 < count)) bakudan.SetActive(false);
@@ -111,7 +109,7 @@ public class GameSystem : MonoBehaviour {
 		// Each wave window covers two count values, such as 59 and 58, followed by a one-value
 		// gap. The static check lets only one wave fire per window. wait re-arms it 2.5 seconds
 		// later, after count has usually left the window.
-		if ((count <= 59) && (57 < count) && (check == flag)) {
+		if ((count <= 59) && (57 < count) && check) {
 			System.Int32 pattern = 0;
 			// The int overload of Random.Range excludes the upper bound, so Range(1, 2) always
 			// returns 1 and this wave is fixed.
@@ -126,7 +124,7 @@ public class GameSystem : MonoBehaviour {
 			// This Invoke only runs when check was true, so a single re-arm is pending at a time.
 			Invoke("wait", 2.5f);
 		}
-		if ((count <= 56) && (54 < count) && (check == flag)) {
+		if ((count <= 56) && (54 < count) && check) {
 			System.Int32 pattern = 0;
 			// Range(1, 4) returns 1, 2 or 3, so every branch is reachable and exactly one runs.
 			pattern = UnityEngine.Random.Range(1, 4);
@@ -151,7 +149,7 @@ public class GameSystem : MonoBehaviour {
 			}
 			Invoke("wait", 2.5f);
 		}
-		if ((count <= 53) && (51 < count) && (check == flag)) {
+		if ((count <= 53) && (51 < count) && check) {
 			System.Int32 pattern = 0;
 			pattern = UnityEngine.Random.Range(1, 4);
 			if (pattern == 1) {
@@ -175,7 +173,7 @@ public class GameSystem : MonoBehaviour {
 			}
 			Invoke("wait", 2.5f);
 		}
-		if ((count <= 50) && (48 < count) && (check == flag)) {
+		if ((count <= 50) && (48 < count) && check) {
 			System.Int32 pattern = 0;
 			pattern = UnityEngine.Random.Range(1, 4);
 			if (pattern == 1) {
@@ -199,7 +197,7 @@ public class GameSystem : MonoBehaviour {
 			}
 			Invoke("wait", 2.5f);
 		}
-		if ((count <= 47) && (45 < count) && (check == flag)) {
+		if ((count <= 47) && (45 < count) && check) {
 			System.Int32 pattern = 0;
 			pattern = UnityEngine.Random.Range(1, 4);
 			if (pattern == 1) {
@@ -223,7 +221,7 @@ public class GameSystem : MonoBehaviour {
 			}
 			Invoke("wait", 2.5f);
 		}
-		if ((count <= 44) && (42 < count) && (check == flag)) {
+		if ((count <= 44) && (42 < count) && check) {
 			System.Int32 pattern = 0;
 			pattern = UnityEngine.Random.Range(1, 4);
 			if (pattern == 1) {
@@ -250,7 +248,7 @@ public class GameSystem : MonoBehaviour {
 			}
 			Invoke("wait", 2.5f);
 		}
-		if ((count <= 41) && (39 < count) && (check == flag)) {
+		if ((count <= 41) && (39 < count) && check) {
 			System.Int32 pattern = 0;
 			pattern = UnityEngine.Random.Range(1, 4);
 			if (pattern == 1) {
@@ -277,7 +275,7 @@ public class GameSystem : MonoBehaviour {
 			}
 			Invoke("wait", 2.5f);
 		}
-		if ((count <= 38) && (36 < count) && (check == flag)) {
+		if ((count <= 38) && (36 < count) && check) {
 			System.Int32 pattern = 0;
 			pattern = UnityEngine.Random.Range(1, 4);
 			if (pattern == 1) {
@@ -304,7 +302,7 @@ public class GameSystem : MonoBehaviour {
 			}
 			Invoke("wait", 2.5f);
 		}
-		if ((count <= 35) && (33 < count) && (check == flag)) {
+		if ((count <= 35) && (33 < count) && check) {
 			System.Int32 pattern = 0;
 			pattern = UnityEngine.Random.Range(1, 4);
 			if (pattern == 1) {
@@ -328,7 +326,7 @@ public class GameSystem : MonoBehaviour {
 			}
 			Invoke("wait", 2.5f);
 		}
-		if ((count <= 32) && (30 < count) && (check == flag)) {
+		if ((count <= 32) && (30 < count) && check) {
 			System.Int32 pattern = 0;
 			pattern = UnityEngine.Random.Range(1, 4);
 			if (pattern == 1) {
@@ -355,7 +353,7 @@ public class GameSystem : MonoBehaviour {
 			}
 			Invoke("wait", 2.5f);
 		}
-		if ((count <= 29) && (27 < count) && (check == flag)) {
+		if ((count <= 29) && (27 < count) && check) {
 			System.Int32 pattern = 0;
 			// Always 1: at count 28 to 29 every spawner is triggered at once.
 			pattern = UnityEngine.Random.Range(1, 2);
@@ -392,7 +390,7 @@ public class GameSystem : MonoBehaviour {
 			}
 			Invoke("wait", 2.5f);
 		}
-		if ((count <= 26) && (24 < count) && (check == flag)) {
+		if ((count <= 26) && (24 < count) && check) {
 			System.Int32 pattern = 0;
 			pattern = UnityEngine.Random.Range(1, 4);
 			if (pattern == 1) {
@@ -419,7 +417,7 @@ public class GameSystem : MonoBehaviour {
 			}
 			Invoke("wait", 2.5f);
 		}
-		if ((count <= 23) && (21 < count) && (check == flag)) {
+		if ((count <= 23) && (21 < count) && check) {
 			System.Int32 pattern = 0;
 			pattern = UnityEngine.Random.Range(1, 4);
 			if (pattern == 1) {
@@ -446,7 +444,7 @@ public class GameSystem : MonoBehaviour {
 			}
 			Invoke("wait", 2.5f);
 		}
-		if ((count <= 20) && (18 < count) && (check == flag)) {
+		if ((count <= 20) && (18 < count) && check) {
 			System.Int32 pattern = 0;
 			pattern = UnityEngine.Random.Range(1, 4);
 			if (pattern == 1) {
@@ -473,7 +471,7 @@ public class GameSystem : MonoBehaviour {
 			}
 			Invoke("wait", 2.5f);
 		}
-		if ((count <= 17) && (15 < count) && (check == flag)) {
+		if ((count <= 17) && (15 < count) && check) {
 			System.Int32 pattern = 0;
 			pattern = UnityEngine.Random.Range(1, 4);
 			if (pattern == 1) {
@@ -500,7 +498,7 @@ public class GameSystem : MonoBehaviour {
 			}
 			Invoke("wait", 2.5f);
 		}
-		if ((count <= 14) && (12 < count) && (check == flag)) {
+		if ((count <= 14) && (12 < count) && check) {
 			System.Int32 pattern = 0;
 			pattern = UnityEngine.Random.Range(1, 4);
 			if (pattern == 1) {
@@ -533,7 +531,7 @@ public class GameSystem : MonoBehaviour {
 			}
 			Invoke("wait", 2.5f);
 		}
-		if ((count <= 11) && (9 < count) && (check == flag)) {
+		if ((count <= 11) && (9 < count) && check) {
 			System.Int32 pattern = 0;
 			pattern = UnityEngine.Random.Range(1, 4);
 			if (pattern == 1) {
@@ -566,7 +564,7 @@ public class GameSystem : MonoBehaviour {
 			}
 			Invoke("wait", 2.5f);
 		}
-		if ((count <= 8) && (6 < count) && (check == flag)) {
+		if ((count <= 8) && (6 < count) && check) {
 			System.Int32 pattern = 0;
 			pattern = UnityEngine.Random.Range(1, 4);
 			if (pattern == 1) {
@@ -598,7 +596,7 @@ public class GameSystem : MonoBehaviour {
 			}
 			Invoke("wait", 2.5f);
 		}
-		if ((count <= 5) && (3 < count) && (check == flag)) {
+		if ((count <= 5) && (3 < count) && check) {
 			System.Int32 pattern = 0;
 			// Always 1: the final wave, at count 4 to 5, triggers all 27 spawners.
 			pattern = UnityEngine.Random.Range(1, 2);

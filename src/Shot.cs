@@ -26,8 +26,6 @@ public class Shot : MonoBehaviour {
 		scoreText = ((Text) score.GetComponent(typeof(Text)));
 	}
 	public virtual void Update () {
-		System.Boolean flag;
-		flag = true;
 		if (Input.GetMouseButtonDown(0)) {
 			Vector3 direction = transform.TransformDirection(Vector3.forward);
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
@@ -55,6 +53,6 @@ public class Shot : MonoBehaviour {
 		scoreText.text = (string.Empty + currentScore);
 		// The score text is refreshed every frame but hidden whenever the round is not in play.
 		if (GameSystem.isPlaying == false) score.SetActive(false);
-		else if (GameSystem.isPlaying == flag) score.SetActive(true);
+		else if (GameSystem.isPlaying) score.SetActive(true);
 	}
 }

@@ -17,11 +17,9 @@ public class Spowner<T> : MonoBehaviour {
 		check = true;
 	}
 	public virtual void Update () {
-		System.Boolean flag;
-		flag = true;
 		// spown is only cleared when a drop happens. A request made while check is false stays
 		// pending and fires once the gate reopens.
-		if ((spown == flag) && (check == flag)) {
+		if (spown && check) {
 			DropBall(1);
 			check = false;
 			spown = false;
