@@ -48,6 +48,6 @@ public class DestroyObject : MonoBehaviour {
 		}
 		// This runs every frame, so the object is always scheduled for removal about 3 seconds
 		// after it appears.
-		UnityEngine.Object.Destroy(gameObject, (float)(3));
+		UnityEngine.Object.Destroy(gameObject, 3);
 	}
 }

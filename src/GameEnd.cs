@@ -7,7 +7,7 @@ public class GameEnd : MonoBehaviour {
 	public AudioClip buttonSound;
 
 	public virtual void Start () {
-		sound = ((AudioSource) gameObject.GetComponent(typeof(AudioSource)));
+		sound = gameObject.GetComponent<AudioSource>();
 	}
 	public virtual void Update () {
 	}

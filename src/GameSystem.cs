@@ -48,10 +48,10 @@ public class GameSystem : MonoBehaviour {
 	public AudioClip EndHoissur;
 
 	public virtual void Start () {
-		sound = ((AudioSource) gameObject.GetComponent(typeof(AudioSource)));
-		timerText = ((Text) timer.GetComponent(typeof(Text)));
-		readyText = ((Text) ready.GetComponent(typeof(Text)));
-		resultText = ((Text) result.GetComponent(typeof(Text)));
+		sound = gameObject.GetComponent<AudioSource>();
+		timerText = timer.GetComponent<Text>();
+		readyText = ready.GetComponent<Text>();
+		resultText = result.GetComponent<Text>();
 		canvas.SetActive(false);
 		resultTitle.SetActive(false);
 		// The coroutine runs up to its first yield before the next line, so setting isPlaying

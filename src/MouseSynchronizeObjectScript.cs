@@ -22,7 +22,7 @@ public class MouseSynchronizeObjectScript : MonoBehaviour {
 		if (Input.GetMouseButtonDown(0)) {
 			clickPosition = Input.mousePosition;
 			clickPosition.z = 10.0f;
-			UnityEngine.Object.Instantiate(Prefab, Camera.main.ScreenToWorldPoint(clickPosition), (Prefab.transform.rotation));
+			UnityEngine.Object.Instantiate(Prefab, Camera.main.ScreenToWorldPoint(clickPosition), Prefab.transform.rotation);
 		}
 	}
 }

@@ -22,8 +22,8 @@ public class Shot : MonoBehaviour {
 	public AudioClip shotSound;
 
 	public virtual void Start () {
-		sound = ((AudioSource) gameObject.GetComponent(typeof(AudioSource)));
-		scoreText = ((Text) score.GetComponent(typeof(Text)));
+		sound = gameObject.GetComponent<AudioSource>();
+		scoreText = score.GetComponent<Text>();
 	}
 	public virtual void Update () {
 		if (Input.GetMouseButtonDown(0)) {

@@ -67,11 +67,8 @@ namespace UnityEngine {
 			if (value != activeSelf && Engine.objects.Contains(this)) Engine.Log(name + (value ? " shown" : " hidden"));
 			activeSelf = value;
 		}
-		public Component GetComponent (Type type) {
-			return components.Find(type.IsInstanceOfType);
-		}
 		public T GetComponent<T> () {
-			return (T) (object) GetComponent(typeof(T));
+			return (T) (object) components.Find(typeof(T).IsInstanceOfType);
 		}
 		public Component AddComponent (Type type) {
 			Component component = (Component) Activator.CreateInstance(type);
