@@ -27,10 +27,8 @@ public class Shot : MonoBehaviour {
 	}
 	public virtual void Update () {
 		if (Input.GetMouseButtonDown(0)) {
-			Vector3 direction = transform.TransformDirection(Vector3.forward);
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
-			hit = new RaycastHit();
 			// Only colliders within 100 units of the camera are hit. Objects without a collider
 			// cannot be shot.
 			if (Physics.Raycast(ray, out hit, 100)) {

@@ -31,8 +31,7 @@ public class Spowner<T> : MonoBehaviour {
 			GameObject prefab;
 			// The index is 0 to 2, so ballPrefab needs at least three entries.
 			prefab = ballPrefab[UnityEngine.Random.Range(0, 3)];
-			GameObject ball;
-			ball = ((GameObject) UnityEngine.Object.Instantiate(prefab, transform.position, transform.rotation));
+			UnityEngine.Object.Instantiate(prefab, transform.position, transform.rotation);
 			// Each dropped ball schedules its own reopening of the gate.
 			Invoke("Drob", 2.5f);
 			++index;

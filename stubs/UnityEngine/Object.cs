@@ -109,10 +109,6 @@ namespace UnityEngine {
 		public Vector3 position;
 		public Quaternion rotation = Quaternion.identity;
 		public Transform parent;
-
-		public Vector3 TransformDirection (Vector3 direction) {
-			return rotation * direction;
-		}
 	}
 
 	/// <summary>

@@ -13,17 +13,11 @@ namespace UnityEngine {
 			this.y = y;
 			this.z = z;
 		}
-		public static Vector3 forward {
-			get { return new Vector3(0, 0, 1); }
-		}
 		public Vector3 normalized {
 			get { return this * (1 / (float) Math.Sqrt(Dot(this, this))); }
 		}
 		public static float Dot (Vector3 a, Vector3 b) {
 			return a.x * b.x + a.y * b.y + a.z * b.z;
-		}
-		public static Vector3 Cross (Vector3 a, Vector3 b) {
-			return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
 		}
 		public static Vector3 operator + (Vector3 a, Vector3 b) {
 			return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
@@ -47,14 +41,6 @@ namespace UnityEngine {
 
 		public static Quaternion identity {
 			get { return new Quaternion { w = 1 }; }
-		}
-		/// <summary>
-		/// Rotates the vector.
-		/// </summary>
-		public static Vector3 operator * (Quaternion rotation, Vector3 point) {
-			Vector3 axis = new Vector3(rotation.x, rotation.y, rotation.z);
-			Vector3 twice = Vector3.Cross(axis, point) * 2;
-			return point + twice * rotation.w + Vector3.Cross(axis, twice);
 		}
 	}
 }
