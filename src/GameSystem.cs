@@ -60,7 +60,7 @@ public class GameSystem : MonoBehaviour {
 		isPlaying = false;
 	}
 	public virtual IEnumerator CountDown () {
-		System.Single count = countTime;
+		float count = countTime;
 		while (count > 0) {
 			readyText.text = "Ready?";
 			yield return new WaitForSeconds(1.0f);
@@ -110,7 +110,7 @@ public class GameSystem : MonoBehaviour {
 		// gap. The static check lets only one wave fire per window. wait re-arms it 2.5 seconds
 		// later, after count has usually left the window.
 		if ((count <= 59) && (57 < count) && check) {
-			System.Int32 pattern = 0;
+			int pattern = 0;
 			// The int overload of Random.Range excludes the upper bound, so Range(1, 2) always
 			// returns 1 and this wave is fixed.
 			pattern = UnityEngine.Random.Range(1, 2);
@@ -125,7 +125,7 @@ public class GameSystem : MonoBehaviour {
 			Invoke("wait", 2.5f);
 		}
 		if ((count <= 56) && (54 < count) && check) {
-			System.Int32 pattern = 0;
+			int pattern = 0;
 			// Range(1, 4) returns 1, 2 or 3, so every branch is reachable and exactly one runs.
 			pattern = UnityEngine.Random.Range(1, 4);
 			if (pattern == 1) {
@@ -150,7 +150,7 @@ public class GameSystem : MonoBehaviour {
 			Invoke("wait", 2.5f);
 		}
 		if ((count <= 53) && (51 < count) && check) {
-			System.Int32 pattern = 0;
+			int pattern = 0;
 			pattern = UnityEngine.Random.Range(1, 4);
 			if (pattern == 1) {
 				check = false;
@@ -174,7 +174,7 @@ public class GameSystem : MonoBehaviour {
 			Invoke("wait", 2.5f);
 		}
 		if ((count <= 50) && (48 < count) && check) {
-			System.Int32 pattern = 0;
+			int pattern = 0;
 			pattern = UnityEngine.Random.Range(1, 4);
 			if (pattern == 1) {
 				check = false;
@@ -198,7 +198,7 @@ public class GameSystem : MonoBehaviour {
 			Invoke("wait", 2.5f);
 		}
 		if ((count <= 47) && (45 < count) && check) {
-			System.Int32 pattern = 0;
+			int pattern = 0;
 			pattern = UnityEngine.Random.Range(1, 4);
 			if (pattern == 1) {
 				check = false;
@@ -222,7 +222,7 @@ public class GameSystem : MonoBehaviour {
 			Invoke("wait", 2.5f);
 		}
 		if ((count <= 44) && (42 < count) && check) {
-			System.Int32 pattern = 0;
+			int pattern = 0;
 			pattern = UnityEngine.Random.Range(1, 4);
 			if (pattern == 1) {
 				check = false;
@@ -249,7 +249,7 @@ public class GameSystem : MonoBehaviour {
 			Invoke("wait", 2.5f);
 		}
 		if ((count <= 41) && (39 < count) && check) {
-			System.Int32 pattern = 0;
+			int pattern = 0;
 			pattern = UnityEngine.Random.Range(1, 4);
 			if (pattern == 1) {
 				check = false;
@@ -276,7 +276,7 @@ public class GameSystem : MonoBehaviour {
 			Invoke("wait", 2.5f);
 		}
 		if ((count <= 38) && (36 < count) && check) {
-			System.Int32 pattern = 0;
+			int pattern = 0;
 			pattern = UnityEngine.Random.Range(1, 4);
 			if (pattern == 1) {
 				check = false;
@@ -303,7 +303,7 @@ public class GameSystem : MonoBehaviour {
 			Invoke("wait", 2.5f);
 		}
 		if ((count <= 35) && (33 < count) && check) {
-			System.Int32 pattern = 0;
+			int pattern = 0;
 			pattern = UnityEngine.Random.Range(1, 4);
 			if (pattern == 1) {
 				check = false;
@@ -327,7 +327,7 @@ public class GameSystem : MonoBehaviour {
 			Invoke("wait", 2.5f);
 		}
 		if ((count <= 32) && (30 < count) && check) {
-			System.Int32 pattern = 0;
+			int pattern = 0;
 			pattern = UnityEngine.Random.Range(1, 4);
 			if (pattern == 1) {
 				check = false;
@@ -354,7 +354,7 @@ public class GameSystem : MonoBehaviour {
 			Invoke("wait", 2.5f);
 		}
 		if ((count <= 29) && (27 < count) && check) {
-			System.Int32 pattern = 0;
+			int pattern = 0;
 			// Always 1: at count 28 to 29 every spawner is triggered at once.
 			pattern = UnityEngine.Random.Range(1, 2);
 			if (pattern == 1) {
@@ -391,7 +391,7 @@ public class GameSystem : MonoBehaviour {
 			Invoke("wait", 2.5f);
 		}
 		if ((count <= 26) && (24 < count) && check) {
-			System.Int32 pattern = 0;
+			int pattern = 0;
 			pattern = UnityEngine.Random.Range(1, 4);
 			if (pattern == 1) {
 				check = false;
@@ -418,7 +418,7 @@ public class GameSystem : MonoBehaviour {
 			Invoke("wait", 2.5f);
 		}
 		if ((count <= 23) && (21 < count) && check) {
-			System.Int32 pattern = 0;
+			int pattern = 0;
 			pattern = UnityEngine.Random.Range(1, 4);
 			if (pattern == 1) {
 				check = false;
@@ -445,7 +445,7 @@ public class GameSystem : MonoBehaviour {
 			Invoke("wait", 2.5f);
 		}
 		if ((count <= 20) && (18 < count) && check) {
-			System.Int32 pattern = 0;
+			int pattern = 0;
 			pattern = UnityEngine.Random.Range(1, 4);
 			if (pattern == 1) {
 				check = false;
@@ -472,7 +472,7 @@ public class GameSystem : MonoBehaviour {
 			Invoke("wait", 2.5f);
 		}
 		if ((count <= 17) && (15 < count) && check) {
-			System.Int32 pattern = 0;
+			int pattern = 0;
 			pattern = UnityEngine.Random.Range(1, 4);
 			if (pattern == 1) {
 				check = false;
@@ -499,7 +499,7 @@ public class GameSystem : MonoBehaviour {
 			Invoke("wait", 2.5f);
 		}
 		if ((count <= 14) && (12 < count) && check) {
-			System.Int32 pattern = 0;
+			int pattern = 0;
 			pattern = UnityEngine.Random.Range(1, 4);
 			if (pattern == 1) {
 				check = false;
@@ -532,7 +532,7 @@ public class GameSystem : MonoBehaviour {
 			Invoke("wait", 2.5f);
 		}
 		if ((count <= 11) && (9 < count) && check) {
-			System.Int32 pattern = 0;
+			int pattern = 0;
 			pattern = UnityEngine.Random.Range(1, 4);
 			if (pattern == 1) {
 				check = false;
@@ -565,7 +565,7 @@ public class GameSystem : MonoBehaviour {
 			Invoke("wait", 2.5f);
 		}
 		if ((count <= 8) && (6 < count) && check) {
-			System.Int32 pattern = 0;
+			int pattern = 0;
 			pattern = UnityEngine.Random.Range(1, 4);
 			if (pattern == 1) {
 				check = false;
@@ -597,7 +597,7 @@ public class GameSystem : MonoBehaviour {
 			Invoke("wait", 2.5f);
 		}
 		if ((count <= 5) && (3 < count) && check) {
-			System.Int32 pattern = 0;
+			int pattern = 0;
 			// Always 1: the final wave, at count 4 to 5, triggers all 27 spawners.
 			pattern = UnityEngine.Random.Range(1, 2);
 			if (pattern == 1) {

@@ -26,7 +26,7 @@ public class Spowner<T> : MonoBehaviour {
 		}
 	}
 	public virtual void DropBall (int count) {
-		System.Int32 index = 0;
+		int index = 0;
 		while (index < count) {
 			GameObject prefab;
 			// The index is 0 to 2, so ballPrefab needs at least three entries.
