@@ -104,7 +104,7 @@ public class GameSystem : MonoBehaviour {
 	public virtual void Update () {
 		// Bombs are hidden while count is 46 to 60 and shown for 1 to 45. At 0 and -1 neither rule
 		// applies, so the last state stays.
-		if ((count <= 60) && (45 < count)) bakudan.SetActive(false);
+		if ((count <= timeLimit) && (45 < count)) bakudan.SetActive(false);
 		if ((count <= 45) && (0 < count)) bakudan.SetActive(true);
 		// Each wave window covers two count values, such as 59 and 58, followed by a one-value
 		// gap. The static check lets only one wave fire per window. wait re-arms it 2.5 seconds
