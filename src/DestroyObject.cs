@@ -6,7 +6,7 @@ using System;
 /// </summary>
 public class DestroyObject : MonoBehaviour {
 	
-	public object check;
+	public bool check;
 
 	public virtual void Start () {
 		check = true;
@@ -19,7 +19,7 @@ public class DestroyObject : MonoBehaviour {
 			if (!(5.5f < gameObject.transform.position.x)) {
 				if (!(gameObject.transform.position.y <= -1)) {
 					if (!(1 <= gameObject.transform.position.y)) {
-						if ((gameObject.transform.position.z == 0) && System.Object.Equals(check, true)) {
+						if ((gameObject.transform.position.z == 0) && check) {
 							gameObject.GetComponent<Renderer>().sortingLayerName = "3";
 							check = false;
 						}
@@ -32,7 +32,7 @@ public class DestroyObject : MonoBehaviour {
 		if (!(gameObject.transform.position.x < -5)) {
 			if (!(5 < gameObject.transform.position.x)) {
 				if (!(gameObject.transform.position.y <= 1)) {
-					if (!(3 < gameObject.transform.position.y) && System.Object.Equals(check, true)) {
+					if (!(3 < gameObject.transform.position.y) && check) {
 						gameObject.GetComponent<Renderer>().sortingLayerName = "1";
 						check = false;
 					}
@@ -41,7 +41,7 @@ public class DestroyObject : MonoBehaviour {
 		}
 		// This band is z from -3 to -1 inclusive.
 		if (!(gameObject.transform.position.z < -3)) {
-			if (!(-1 < gameObject.transform.position.z) && System.Object.Equals(check, true)) {
+			if (!(-1 < gameObject.transform.position.z) && check) {
 				gameObject.GetComponent<Renderer>().sortingLayerName = "8";
 				check = false;
 			}
